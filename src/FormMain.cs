@@ -245,9 +245,8 @@ namespace Brilanor.XapCleaner
                     // be removed.
                     for (int i = dirs.Count - 1; i >= 0; i--)
                     {
-                        // Only folders with no files are deleted, and the non-recursive call
-                        // removes only those with no subfolders left.
-                        if (Directory.GetFiles(dirs[i]).Length == 0) Directory.Delete(dirs[i], false);
+                        // Only folders with no files and no subfolders left are deleted.
+                        if (Directory.GetFiles(dirs[i]).Length == 0 && Directory.GetDirectories(dirs[i]).Length == 0) Directory.Delete(dirs[i], false);
                     }
 
                     // Overwrites the original package with the cleaned contents.
