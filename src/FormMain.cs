@@ -173,8 +173,9 @@ namespace Brilanor.XapCleaner
                 List<string> xapfiles = new List<string>();
                 MyUtils.SearchFiles(edtXapPath.Text, "*.xap", false, xapfiles);
 
-                // Matching is by file name suffix, and each ignore line removes at most one
-                // package.
+                // Matching is by whole names at the end of the path, e.g. "Main.xap" matches
+                // "C:\x\Main.xap" but not "C:\x\OldMain.xap", and each ignore line removes at most
+                // one package.
                 foreach (string igxap in edtIgnoreXaps.Lines)
                 {
                     if (igxap.Trim().Length == 0) continue;
@@ -183,7 +184,7 @@ namespace Brilanor.XapCleaner
                     {
                         // The break is required: continuing a foreach after Remove would throw on
                         // the next step.
-                        if (xapfilename.EndsWith(igxap.Trim())) { xapfiles.Remove(xapfilename); break; }
+                        if ((Path.DirectorySeparatorChar + xapfilename).EndsWith(Path.DirectorySeparatorChar + igxap.Trim())) { xapfiles.Remove(xapfilename); break; }
                     }
                 }
 
