@@ -69,20 +69,20 @@ namespace Brilanor.XapCleaner
         /// </summary>
         public static void SearchFiles(string sPath, string mask, bool includeSubDir, List<string> files)
         {
-            string[] files1 = Directory.GetFiles(sPath, mask);
+            string[] foundFiles = Directory.GetFiles(sPath, mask);
 
-            for (int i = 0; i < files1.Length; i++)
+            for (int i = 0; i < foundFiles.Length; i++)
             {
-                if (!files.Contains(files1[i]))
-                    files.Add(files1[i]);
+                if (!files.Contains(foundFiles[i]))
+                    files.Add(foundFiles[i]);
             }
 
             if (includeSubDir)
             {
-                string[] files2 = Directory.GetDirectories(sPath);
+                string[] subDirs = Directory.GetDirectories(sPath);
 
-                for (int i = 0; i < files2.Length; i++)
-                    SearchFiles(files2[i], mask, true, files);
+                for (int i = 0; i < subDirs.Length; i++)
+                    SearchFiles(subDirs[i], mask, true, files);
             }
         }
 
@@ -92,15 +92,15 @@ namespace Brilanor.XapCleaner
         /// </summary>
         public static void SearchDirs(string sPath, bool includeSubDir, List<string> dirs)
         {
-            string[] files1 = Directory.GetDirectories(sPath);
+            string[] subDirs = Directory.GetDirectories(sPath);
 
-            for (int i = 0; i < files1.Length; i++)
+            for (int i = 0; i < subDirs.Length; i++)
             {
-                dirs.Add(files1[i]);
+                dirs.Add(subDirs[i]);
 
                 if (includeSubDir)
                 {
-                    SearchDirs(files1[i], true, dirs);
+                    SearchDirs(subDirs[i], true, dirs);
                 }
             }
         }
